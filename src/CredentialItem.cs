@@ -1,0 +1,42 @@
+using System;
+
+namespace MeltaZo.Encrypto.ModelData
+{
+    public class CredentialItem
+    {
+        public CredentialItem()
+        {
+        }
+
+        public CredentialItem(CredentialType type, Boolean active, Boolean required)
+        {
+            _type = type;
+            _use = active;
+            _required = required;
+        }
+
+        private CredentialType _type;
+
+        public CredentialType Type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        private Boolean _use = true;
+
+        public Boolean Active
+        {
+            get { return _use; }
+            set { _use = value; }
+        }
+
+        private Boolean _required;
+
+        public Boolean Required
+        {
+            get { return _required; }
+            set { _required = value; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MeltaZo.Encrypto.ModelData
+{
+    public enum DriveAttributes
+    {
+        Local,
+        System,
+        Floppy,
+        Removable,
+    }
+}

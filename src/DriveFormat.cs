@@ -1,0 +1,9 @@
+namespace MeltaZo.Encrypto.ModelData
+{
+    public enum DriveFormat
+    {
+        None,
+        Fat32,
+        Ntfs,
+    }
+}

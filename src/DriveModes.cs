@@ -1,0 +1,9 @@
+namespace MeltaZo.Encrypto.ModelData
+{
+    public enum DriveModes
+    {
+        Normal,
+        Mounted,
+        View
+    }
+}

@@ -1,0 +1,7 @@
+namespace MeltaZo.Encrypto.ModelData
+{
+    public enum InterfaceStyle
+    {
+        Skinned,
+    }
+}
