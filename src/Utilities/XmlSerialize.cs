@@ -50,6 +50,7 @@ namespace MeltaZo.Encrypto.ModelData.Utilities
 			catch (Exception)
 			{
 				Console.WriteLine("Unable to serialize data");
+				throw;
 			}
 			finally
 			{

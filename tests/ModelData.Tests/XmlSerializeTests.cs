@@ -49,6 +49,7 @@ namespace MeltaZo.Encrypto.ModelData.Tests
         {
             Assert.Throws<ArgumentNullException>(() => XmlSerialize.Serialize(null));
             Assert.Throws<FileNotFoundException>(() => XmlSerialize.Deserialize(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), typeof(SystemSettings)));
+            Assert.Throws<DirectoryNotFoundException>(() => XmlSerialize.Serialize(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "settings.xml"), new SystemSettings()));
         }
     }
 }
