@@ -4,7 +4,7 @@ namespace MeltaZo.Encrypto.ModelData
 
     public class FormatOptions
     {
-        private CoreOption<DriveFormat> _style = new CoreOption<DriveFormat>();
+        private CoreOption<DriveFormat> _format = new CoreOption<DriveFormat>();
 
         private bool _quickFormat; 
 
@@ -14,8 +14,8 @@ namespace MeltaZo.Encrypto.ModelData
 
         public CoreOption<DriveFormat> Format
         {
-            get { return _style; }
-            set { _style = value; }
+            get { return _format; }
+            set { _format = value; }
         }
 
         public bool QuickFormat
