@@ -11,7 +11,7 @@ namespace MeltaZo.Encrypto.ModelData
         public CredentialItem(CredentialType type, Boolean active, Boolean required)
         {
             _type = type;
-            _use = active;
+            _active = active;
             _required = required;
         }
 
@@ -23,12 +23,12 @@ namespace MeltaZo.Encrypto.ModelData
             set { _type = value; }
         }
 
-        private Boolean _use = true;
+        private Boolean _active = true;
 
         public Boolean Active
         {
-            get { return _use; }
-            set { _use = value; }
+            get { return _active; }
+            set { _active = value; }
         }
 
         private Boolean _required;
