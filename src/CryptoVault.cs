@@ -10,12 +10,12 @@ namespace MeltaZo.Encrypto.ModelData
 
         private string _desiredMountDriveLetter;
 
-        public CryptoVault(string vaultPath, long vaultSize, string vaultDriveFormat, string desiredMountDriveFormat)
+        public CryptoVault(string vaultPath, long vaultSize, string vaultDriveFormat, string desiredMountDriveLetter)
         {
             _vaultPath = vaultPath;
             _vaultSize = vaultSize;
             _vaultDriveFormat = vaultDriveFormat;
-            _desiredMountDriveLetter = desiredMountDriveFormat;
+            _desiredMountDriveLetter = desiredMountDriveLetter;
         }
 
         public string Path
