@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 
 namespace MeltaZo.Encrypto.ModelData
 {
-    using System;
-
     public class CompleteCredentials
     {
         private CredentialType _credentialType;
